@@ -104,8 +104,9 @@ public static class Escenas
             {
                 for (int i = 0; i < 10; i++)
                 {
-                    var selector = Objeto("Tablax[" + i + "]").AddComponent(tipo);
-                    tipo.GetField("Tableta").SetValue(selector, Objeto("Tablax[" + i + "]"));
+                    var tableta = Objeto("Tablax[" + i + "]");
+                    var selector = tableta.AddComponent(tipo);
+                    tipo.GetField("Tableta").SetValue(selector, tableta);
                     tipo.GetField("Imagen").SetValue(selector, Objeto("Imagen[" + i + "]"));
                     guiones.Add((MonoBehaviour)selector);
                 }

@@ -45,9 +45,12 @@ namespace UnityEngine
             time += FrameLength;
             Input.anyKeyDown = keyDown;
             var active = behaviours.Where(b => b.gameObject.activeSelf).ToList();
-            foreach (var b in active.Where(started.Add).ToList())
+            foreach (var b in active)
             {
-                Call(b, "Start");
+                if (started.Add(b))
+                {
+                    Call(b, "Start");
+                }
             }
             foreach (var b in active)
             {
