@@ -186,7 +186,7 @@ public static class Escenas
         }
         if (orden == "esperar")
         {
-            for (int n = (int)Math.Round(double.Parse(partes[1], CultureInfo.InvariantCulture) / 0.02); n > 0; n--)
+            for (int n = (int)Math.Round(double.Parse(partes[1], CultureInfo.InvariantCulture) / Time.deltaTime); n > 0; n--)
             {
                 Engine.Frame();
             }

@@ -12,7 +12,7 @@ namespace UnityEngine
     /// </summary>
     public static class Engine
     {
-        const double FrameLength = 0.02;
+        internal const double FrameLength = 0.02;
         public static Action<string> Builder;
         public static string Scene { get; private set; }
         public static bool Quitting { get; internal set; }
@@ -65,9 +65,7 @@ namespace UnityEngine
             }
             if (pending != null)
             {
-                string scene = pending;
-                pending = null;
-                Load(scene);
+                Load(pending);
             }
         }
 

@@ -98,7 +98,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime => 0.02f;
+        public static float deltaTime => (float)Engine.FrameLength;
     }
 
     public static class Application
@@ -166,7 +166,11 @@ namespace UnityEngine.UI
         public float value
         {
             get => shown;
-            set => Engine.Set(ref shown, Math.Max(0, value), name + ": " + Math.Max(0, value).ToString(CultureInfo.InvariantCulture));
+            set
+            {
+                float kept = Math.Max(0, value);
+                Engine.Set(ref shown, kept, name + ": " + kept.ToString(CultureInfo.InvariantCulture));
+            }
         }
     }
 
