@@ -290,7 +290,7 @@ public class Multiplica : MonoBehaviour {
             tevoyganar.Play();
         }
         // concursando is checked so the rival cannot also win after the player has.
-        if (PuntosChica == 100 && concursando) {
+        if (PuntosChica >= 100 && concursando) {
             concursando = false;
             finconcurso = true;
             teclado.SetActive(false);

@@ -153,6 +153,11 @@ public class Juego
         Assert.Equal("Mderrota", Sonando("musicafondo"));
         Ordenes("esperar 8");
         Assert.Equal("Inicio", Engine.Scene);
+        // The rival reaches 100 while the duel is paused with no table ticked: it wins once resumed.
+        Empezar("Compite", 3);
+        Ordenes("esperar 19", "tabla 3", "esperar 2", "tabla 3", "Empezamos", "esperar 2.1");
+        Assert.False(Visible("teclado"));
+        Assert.Equal("Mderrota", Sonando("musicafondo"));
     }
 
     [Fact]
