@@ -9,7 +9,6 @@ public class Repasar : MonoBehaviour {
     int comienzo;
     public UnityEngine.UI.Text textohablado;
     public GameObject Habla, Piensa;
-    private int Bartolo;
     private AudioSource Texto1;
     public AudioClip repasar;
     void Start () {
@@ -23,9 +22,8 @@ public class Repasar : MonoBehaviour {
             // Checked before the comienzo==0 branch so the same key press that sets 1 does not
             // also move on.
             if (comienzo == 1) {
-                Bartolo = Botones2.m1;
                 // Botones2.m1 stays at 0 until a table has been picked.
-                if (Bartolo > 0) {
+                if (Botones2.m1 > 0) {
                     Habla.SetActive(false);
                     Piensa.SetActive(true);
                     comienzo = 2;
