@@ -274,7 +274,7 @@ public class Contrareloj : MonoBehaviour
                 // Range 0 to 9; index 0 selects the table-10 toggle and 0 is then shown as 10.
                 m1 = Random.Range(0, 10);
                 m2 = Random.Range(0, 10);
-                if (Tablax[m1].GetComponent<Toggle>().isOn & (!(m3 == m2)))
+                if (Tablax[m1].GetComponent<Toggle>().isOn && m3 != m2)
                 {
                     nvale = true;
                 }
@@ -285,8 +285,8 @@ public class Contrareloj : MonoBehaviour
             if ( m1== 0) { m1 = 10; }
             if ( m2== 0) { m2 = 10; }
 
-            M1.text = (m1).ToString();
-            M2.text = (m2).ToString();
+            M1.text = m1.ToString();
+            M2.text = m2.ToString();
 
 
 

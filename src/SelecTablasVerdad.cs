@@ -22,7 +22,7 @@ public class SelecTablasVerdad : MonoBehaviour {
     /// Read once when the object is created, so changing Juegos.Difi later does not change the
     /// goal; with Difi 2 the goal is 20.
     /// </summary>
-    private int dificultad =(Juegos.Difi)*10;
+    private int dificultad =Juegos.Difi*10;
     public Animator anichico,aniprofe;
     public AudioSource SonidoAcierto, SonidoFallo;
     public GameObject Verdadero,Falso;
